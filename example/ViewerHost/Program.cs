@@ -1,7 +1,6 @@
 using Graphics;
 using Graphics.Objects.ScriptObjects;
 using Kernel.AppClient;
-using Kernel.Logic;
 using Kernel.Tag;
 using System;
 using System.Collections.Generic;
@@ -36,7 +35,7 @@ namespace ViewerHost
                 { "Label20", new GLabel() }, { "Label21", new GLabel() }, { "Bitmap9", new GBitmap() }
             });
             ScrMachinePredBlack script = new ScrMachinePredBlack();
-            ((IDocumentLogic)script).Document = document;
+            script.Document = document;
 
             script.Startup(document);
             Console.WriteLine("Service clients started: " + string.Join(", ", RunServiceClientHelper.Started));

@@ -1,7 +1,6 @@
 using Graphics;
 using Graphics.Objects.ScriptObjects;
 using Kernel.AppClient;
-using Kernel.Logic;
 using Kernel.Tag;
 using LanguageEditor;
 using System;
@@ -33,7 +32,7 @@ namespace ValroVo.CustomLogic.Tests
             ScrMachinePredBlack script = new ScrMachinePredBlack();
             GWindow window = new GWindow();
             Dictionary<string, object> objects = Objects();
-            ((IDocumentLogic)script).Document = new GDocument(window, objects);
+            script.Document = new GDocument(window, objects);
 
             Assert.Same(window, Private(script, "Window"));
             foreach (KeyValuePair<string, object> pair in objects)
