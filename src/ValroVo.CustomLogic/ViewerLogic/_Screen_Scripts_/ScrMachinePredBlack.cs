@@ -83,7 +83,7 @@ namespace ValroVo.CustomLogic
                 {
                     tagInfo = screenTagExpr.Split('.');
                 }
-                string fullName = getScreenTag(tagInfo[0].Replace('#'.ToString(), ""))._Name;
+                string fullName = getScreenTag(tagInfo[0].Replace("#", ""))._Name;
                 String returnVal = fullName.Split('/').Last();
                 if (tagInfo.Length > 1)
                 {
