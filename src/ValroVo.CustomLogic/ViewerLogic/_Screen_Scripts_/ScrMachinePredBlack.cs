@@ -174,8 +174,7 @@ namespace ValroVo.CustomLogic
         }
         public ITagProperty[] GetScreenTagsb142c8bb_b76b_4e57_b58f_e47f0ad8ab40()
         {
-            ITagProperty[] _params = new ITagProperty[0];
-             return _params;
+            return new ITagProperty[0];
         }
         /// <summary>
         ///  Returns     : System.Object
@@ -194,8 +193,7 @@ namespace ValroVo.CustomLogic
         }
         public ITagProperty[] GetScreenTagsdfab325b_9517_4c32_a0fd_a8e1ea9feb56()
         {
-            ITagProperty[] _params = new ITagProperty[0];
-             return _params;
+            return new ITagProperty[0];
         }
         /// <summary>
         ///  Returns     : System.Object
@@ -214,8 +212,7 @@ namespace ValroVo.CustomLogic
         }
         public ITagProperty[] GetScreenTags7ccbb12e_2def_4fee_9b0a_17e3745ec5b0()
         {
-            ITagProperty[] _params = new ITagProperty[0];
-             return _params;
+            return new ITagProperty[0];
         }
         /// <summary>
         ///  Returns     : System.Object
@@ -234,8 +231,7 @@ namespace ValroVo.CustomLogic
         }
         public ITagProperty[] GetScreenTags2b2d2a5a_e6d1_432d_83a1_af5f093c43dc()
         {
-            ITagProperty[] _params = new ITagProperty[0];
-             return _params;
+            return new ITagProperty[0];
         }
         /// <summary>
         ///  Returns     : System.Object
@@ -254,8 +250,7 @@ namespace ValroVo.CustomLogic
         }
         public ITagProperty[] GetScreenTagsaed8d798_9b44_4fa6_8be4_252eeb2f0697()
         {
-            ITagProperty[] _params = new ITagProperty[0];
-             return _params;
+            return new ITagProperty[0];
         }
         /// <summary>
         ///  Returns     : System.Object
@@ -268,13 +263,11 @@ namespace ValroVo.CustomLogic
 
         public ITagProperty[] GetTags3e927aed_7a28_401c_9cc9_98339c393e76()
         {
-            ITagProperty[] _params = new ITagProperty[0];
-             return _params;
+            return new ITagProperty[0];
         }
         public ITagProperty[] GetScreenTags3e927aed_7a28_401c_9cc9_98339c393e76()
         {
-            ITagProperty[] _params = new ITagProperty[0];
-             return _params;
+            return new ITagProperty[0];
         }
         public void Startup(ILogicalUnit sender)
         {
