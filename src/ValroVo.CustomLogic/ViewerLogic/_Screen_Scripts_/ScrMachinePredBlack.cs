@@ -169,7 +169,7 @@ namespace ValroVo.CustomLogic
         public ITagProperty[] GetTagsb142c8bb_b76b_4e57_b58f_e47f0ad8ab40()
         {
             ITagProperty[] _params = new ITagProperty[1];
-            _params[0] = ViewerTagManager.GetTagProperty("VT_MACHINE[" + 0 + "].Pred_Var1;0", true);
+            _params[0] = ViewerTagManager.GetTagProperty("VT_MACHINE[0].Pred_Var1;0", true);
             return _params;
         }
         public ITagProperty[] GetScreenTagsb142c8bb_b76b_4e57_b58f_e47f0ad8ab40()
@@ -188,7 +188,7 @@ namespace ValroVo.CustomLogic
         public ITagProperty[] GetTagsdfab325b_9517_4c32_a0fd_a8e1ea9feb56()
         {
             ITagProperty[] _params = new ITagProperty[1];
-            _params[0] = ViewerTagManager.GetTagProperty("VT_MACHINE[" + 0 + "].Pred_Var2;0", true);
+            _params[0] = ViewerTagManager.GetTagProperty("VT_MACHINE[0].Pred_Var2;0", true);
             return _params;
         }
         public ITagProperty[] GetScreenTagsdfab325b_9517_4c32_a0fd_a8e1ea9feb56()
@@ -207,7 +207,7 @@ namespace ValroVo.CustomLogic
         public ITagProperty[] GetTags7ccbb12e_2def_4fee_9b0a_17e3745ec5b0()
         {
             ITagProperty[] _params = new ITagProperty[1];
-            _params[0] = ViewerTagManager.GetTagProperty("VT_MACHINE[" + 0 + "].Pred_Var3;0", true);
+            _params[0] = ViewerTagManager.GetTagProperty("VT_MACHINE[0].Pred_Var3;0", true);
             return _params;
         }
         public ITagProperty[] GetScreenTags7ccbb12e_2def_4fee_9b0a_17e3745ec5b0()
@@ -226,7 +226,7 @@ namespace ValroVo.CustomLogic
         public ITagProperty[] GetTags2b2d2a5a_e6d1_432d_83a1_af5f093c43dc()
         {
             ITagProperty[] _params = new ITagProperty[1];
-            _params[0] = ViewerTagManager.GetTagProperty("VT_MACHINE[" + 0 + "].Pred_Var4;0", true);
+            _params[0] = ViewerTagManager.GetTagProperty("VT_MACHINE[0].Pred_Var4;0", true);
             return _params;
         }
         public ITagProperty[] GetScreenTags2b2d2a5a_e6d1_432d_83a1_af5f093c43dc()
@@ -245,7 +245,7 @@ namespace ValroVo.CustomLogic
         public ITagProperty[] GetTagsaed8d798_9b44_4fa6_8be4_252eeb2f0697()
         {
             ITagProperty[] _params = new ITagProperty[1];
-            _params[0] = ViewerTagManager.GetTagProperty("VT_MACHINE[" + 0 + "].Pred_Var5;0", true);
+            _params[0] = ViewerTagManager.GetTagProperty("VT_MACHINE[0].Pred_Var5;0", true);
             return _params;
         }
         public ITagProperty[] GetScreenTagsaed8d798_9b44_4fa6_8be4_252eeb2f0697()
